@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ScoreIncrementCreate : MonoBehaviour
+{
+    public int ScoreAmount;
+    public ScoreIncrementCreate() {
+        ScoreAmount = 1;
+    }
+    /// <summary>
+    /// Adds once, when this component first starts, so every spawned instance raises the shared
+    /// score.
+    /// </summary>
+    public new virtual void Start() {
+        ScoreInit.score += ScoreAmount;
+    }
+    public new virtual void Main() {}
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ScoreIncrementDestroy : MonoBehaviour
+{
+    public int ScoreAmount;
+    public ScoreIncrementDestroy() {
+        ScoreAmount = 1;
+    }
+    /// <summary>
+    /// Adds when this object is destroyed, including when its scene unloads.
+    /// </summary>
+    public new virtual void OnDestroy() {
+        ScoreInit.score += ScoreAmount;
+    }
+    public new virtual void Main() {}
+}

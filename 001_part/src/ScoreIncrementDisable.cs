@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ScoreIncrementDisable : MonoBehaviour
+{
+    public int ScoreAmount;
+    public ScoreIncrementDisable() {
+        ScoreAmount = 1;
+    }
+    /// <summary>
+    /// Runs on every disable, so an object toggled off repeatedly adds the amount each time.
+    /// </summary>
+    public new virtual void OnDisable() {
+        ScoreInit.score += ScoreAmount;
+    }
+    public new virtual void Main() {}
+}

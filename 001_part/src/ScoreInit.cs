@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ScoreInit : MonoBehaviour
+{
+    [NonSerialized]
+    public static int score;
+    public int SetScore;
+    public ScoreInit() {}
+    /// <summary>
+    /// Overwrites the shared score on start; any increment that ran earlier in the same frame is
+    /// lost.
+    /// </summary>
+    public new virtual void Start() {
+        score = SetScore;
+    }
+    public new virtual void Main() {}
+    static ScoreInit() {
+        score = 0;
+    }
+}

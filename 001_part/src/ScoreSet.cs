@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ScoreSet : MonoBehaviour
+{
+    public int SetScore;
+    public ScoreSet() {
+        SetScore = 1;
+    }
+    public new virtual void Start() {
+        // Replaces the shared score outright rather than adding to it.
+        ScoreInit.score = SetScore;
+    }
+    public new virtual void Main() {}
+}

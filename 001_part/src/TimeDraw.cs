@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class TimeDraw : MonoBehaviour
+{
+    public TimeDraw() {}
+    public new virtual void Update() {
+        // Reads the shared counter every frame, so changes from any script appear at once.
+        guiText.text = TimeInit.timing.ToString();
+    }
+    public new virtual void Main() {}
+}

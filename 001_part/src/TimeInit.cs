@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class TimeInit : MonoBehaviour
+{
+    [NonSerialized]
+    public static int timing;
+    public int SetTiming;
+    public TimeInit() {}
+    /// <summary>
+    /// Overwrites the shared counter on start, discarding any earlier change.
+    /// </summary>
+    public new virtual void Start() {
+        timing = SetTiming;
+    }
+    public new virtual void Main() {}
+    static TimeInit() {
+        timing = 0;
+    }
+}

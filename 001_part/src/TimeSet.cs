@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class TimeSet : MonoBehaviour
+{
+    public int SetTiming;
+    public TimeSet() {
+        SetTiming = 1;
+    }
+    public new virtual void Start() {
+        // Replaces the shared counter outright rather than adding to it.
+        TimeInit.timing = SetTiming;
+    }
+    public new virtual void Main() {}
+}

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Holds only inspector fields; it adds no behaviour.
+/// </summary>
+[Serializable]
+public class collision_control : MonoBehaviour
+{
+    public GameObject ControlObject;
+    public float YPosition;
+    public collision_control() {}
+    public new virtual void Start() {}
+    public new virtual void Main() {}
+}

@@ -1,0 +1,27 @@
+using System;
+using UnityScript.Lang;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class dont_destroy : MonoBehaviour
+{
+    public bool IsMusicObject;
+
+    public virtual void Start()
+    {
+        // Keeps this component across scene loads, so Start runs once per object rather than once
+        // per scene.
+        DontDestroyOnLoad(this);
+        if (IsMusicObject && Application.loadedLevel == 0)
+        	audio.Play();
+        // When more than one "Music" tagged object exists after a load, this duplicate removes its
+        // component.
+        if (IsMusicObject && Extensions.get_length(GameObject.FindGameObjectsWithTag("Music")) > 1)
+        	Destroy(this);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

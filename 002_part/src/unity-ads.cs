@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+// === ad call script ====================================================
+
+public class unity_ads_call_ad: MonoBehaviour {
+
+	void Start () {
+        // Relies on Initialize running first; Unity does not order Start calls across objects.
+        Advertisement.Show(); // display ad
+	}
+
+}
+
+// === unity ads init script =============================================
+
+public class unity_ads_init : MonoBehaviour {
+
+	void Start () {
+        // false turns test mode off.
+        Advertisement.Initialize("YOUR_GAME_ID", false);
+	}
+
+}
