@@ -22,11 +22,12 @@ public abstract class GameTest
         ScoreInit.score = TimeInit.timing = 0;
     }
 
-    /// <summary>Loads a level of the example's game, as the program starts it.</summary>
+    /// <summary>Loads a level of the example's game, as the program starts it; in level 3 the player stands on the ground.</summary>
     protected static void Level(int level)
     {
         Host.LevelLoader = Levels.Build;
         Application.LoadLevel(level);
+        if (level == 3) Find("Player").SendMessage("OnCollisionStay", new Collision(Find("ground")));
     }
 
     protected static GameObject Find(string name) => GameObject.Find(name);

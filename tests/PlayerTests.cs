@@ -49,7 +49,6 @@ public class PlayerTests : GameTest
     {
         Level(3);
         var player = Find("Player");
-        player.SendMessage("OnCollisionStay", new Collision(Find("ground")));
         Find("Marker").transform.position = new Vector3(3, 0.01f, 1);
         Host.Frame();
         Assert.True(player.transform.position == Vector3.MoveTowards(new Vector3(0, 0, 0), new Vector3(3, 0, 1), 0.1f));
@@ -71,6 +70,7 @@ public class PlayerTests : GameTest
     {
         Level(3);
         var player = Find("Player");
+        player.SendMessage("OnCollisionExit", new Collision(Find("ground")));
         Host.Frame();
         Host.Frame();
         Assert.Equal(-0.4f, player.transform.position.y, 4);
