@@ -96,7 +96,7 @@ namespace UnityEngine
             while (now < end) Frame(deltaTime);
         }
 
-        /// <summary>Destroys every object at once and clears time, input, the level loader and the services' records.</summary>
+        /// <summary>Destroys every object at once and clears time, input, the level loader, the screen size and the services' records.</summary>
         public static void Reset()
         {
             foreach (var g in objects)
@@ -115,6 +115,8 @@ namespace UnityEngine
             LevelLoader = null;
             Time.time = Time.deltaTime = 0;
             Application.loadedLevel = 0;
+            Screen.width = 800;
+            Screen.height = 600;
             Input.Clear();
             Social.Clear();
             Advertisement.Clear();
