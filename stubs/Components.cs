@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60;
+        internal float fieldOfView = 60;
 
         /// <summary>The first enabled camera on an active object tagged MainCamera.</summary>
         public static Camera main => Host.objects

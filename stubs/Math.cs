@@ -59,7 +59,7 @@ namespace UnityEngine
     {
         public float x, y, z, w;
 
-        public Quaternion(float x, float y, float z, float w)
+        internal Quaternion(float x, float y, float z, float w)
         {
             this.x = x;
             this.y = y;
@@ -67,7 +67,7 @@ namespace UnityEngine
             this.w = w;
         }
 
-        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+        internal static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -175,9 +175,9 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
+        internal Vector3 origin, direction;
 
-        public Ray(Vector3 origin, Vector3 direction)
+        internal Ray(Vector3 origin, Vector3 direction)
         {
             this.origin = origin;
             this.direction = direction.normalized;
