@@ -3,8 +3,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from an empty scene, empty PlayerPrefs and the game's statics at their defaults.</summary>
-public abstract class GameTest
+/// <summary>Each test starts from an empty scene, empty PlayerPrefs and the game's statics at their defaults,
+/// and leaves no saved PlayerPrefs behind for the next run of the game.</summary>
+public abstract class GameTest : System.IDisposable
 {
     protected GameTest()
     {
@@ -21,6 +22,8 @@ public abstract class GameTest
         load_level_fade.levelToLoad = 1;
         ScoreInit.score = TimeInit.timing = 0;
     }
+
+    public void Dispose() => PlayerPrefs.DeleteAll();
 
     /// <summary>Loads a level of the example's game, as the program starts it; in level 3 the player stands on the ground.</summary>
     protected static void Level(int level)
