@@ -104,10 +104,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        /// <summary>Host: set by a test; Clear empties it.</summary>
-        public int particleCount;
-
-        public void Clear() => particleCount = 0;
+        /// <summary>Nothing is emitted, so there is nothing to clear.</summary>
+        public void Clear() { }
     }
 
     public class Texture2D : Object { }

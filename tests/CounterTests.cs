@@ -35,8 +35,9 @@ public class CounterTests : GameTest
     {
         Counter<TimeSet>();
         Assert.Equal(1, TimeInit.timing);
-        var draw = Counter<TimeDraw>();
-        draw.gameObject.Add<GUIText>();
+        var draw = Levels.Make("draw", new Vector3(0, 0, 0));
+        draw.Add<GUIText>();
+        draw.Add<TimeDraw>();
         var timer = Levels.Make("timer", new Vector3(0, 0, 0)).Add<TimeIncrementTimer>();
         timer.timer = 2;
         timer.IncrementAmount = 3;
@@ -44,7 +45,7 @@ public class CounterTests : GameTest
         Assert.Equal(1, TimeInit.timing);
         Host.Run(4.2f);
         Assert.Equal(10, TimeInit.timing);
-        Assert.Equal("10", Get<GUIText>(draw.gameObject).text);
+        Assert.Equal("10", Get<GUIText>(draw).text);
         Levels.Make("time", new Vector3(0, 0, 0)).Add<TimeInit>().SetTiming = 4;
         Host.Frame();
         Assert.Equal(4, TimeInit.timing);

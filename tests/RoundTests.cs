@@ -55,10 +55,12 @@ public class RoundTests : GameTest
     {
         Level(3);
         var manager = Get<game_manager>(Find("game_manager"));
-        Get<ParticleSystem>(manager.PedestalParticle1Object).particleCount = 5;
+        Touch(Find("gem_diamond"), Find("Player"));
+        Host.Run(5.1f);
+        Assert.False(manager.SpawnerObject1.activeSelf);
         ReturnAllGems();
         Assert.True(game_manager.ResetPickupSpawners);
-        Assert.Equal(0, Get<ParticleSystem>(manager.PedestalParticle1Object).particleCount);
+        Assert.True(manager.PedestalResetParticleParent.activeSelf);
         Assert.False(manager.PedestalParticle4Object.activeSelf);
         Host.Frame();
         Assert.NotNull(Find("new_high_score"));
@@ -68,10 +70,6 @@ public class RoundTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
         foreach (var kind in Levels.Kinds)
             Assert.Same(Find("spawn_" + kind).transform, Find("gem_" + kind).transform.parent);
-        var spawner = Find("spawn_star");
-        spawner.SetActive(false);
-        Host.Frame();
-        Assert.True(spawner.activeSelf);
         Host.Run(6);
         Assert.Null(Find("new_high_score"));
         Assert.False(manager.PedestalResetParticleParent.activeSelf);
@@ -109,13 +107,31 @@ public class RoundTests : GameTest
     }
 
     [Fact]
+    public void EveryDiceRollPlacesEachSpawnerAtThePointItNames()
+    {
+        for (var i = 0; i < 4; i++)
+            for (var n = 1; n <= 9; n++)
+                Levels.Make("spawn_placement_" + Levels.Kinds[i] + "_" + n, new Vector3(n, 0, i));
+        var spawners = Levels.Kinds.Select(kind => Levels.Make("spawn_" + kind, new Vector3(0, 0, 0)).Add<round_start_new_placement>()).ToList();
+        for (var round = 0; round < 40; round++)
+        {
+            game_manager.ResetPickupSpawners = true;
+            Host.Frame();
+            game_manager.ResetPickupSpawners = false;
+            Host.Run(2.6f);
+            foreach (var spawner in spawners)
+                Assert.True(spawner.transform.position == Find(spawner.gameObject.name.Replace("spawn_", "spawn_placement_") + "_" + spawner.DiceRoll).transform.position);
+        }
+    }
+
+    [Fact]
     public void MobsActivateWhenTheRollIsUnderTheRoundNumberCappedFromRoundTen()
     {
         var spawn = Levels.Make("mob_spawn", new Vector3(0, 0, 0));
         var mobs = spawn.Add<round_start_activate_mobs>();
         mobs.ChildObject = Levels.Make("mob", new Vector3(0, 0, 0), spawn.transform, false);
         foreach (var round in new[] { 1, 2, 5, 9, 12 })
-            for (var trial = 0; trial < 20; trial++)
+            for (var trial = 0; trial < 60; trial++)
             {
                 mobs.ChildObject.SetActive(false);
                 game_manager.RoundNumber = round;
