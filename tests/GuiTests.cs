@@ -13,8 +13,6 @@ public class GuiTests : GameTest
         Assert.Equal(0.05f, label.color.a, 3);
         Host.Run(1);
         Assert.Equal(1, label.color.a, 3);
-        Host.Run(4.5f);
-        Assert.True(label.color.a <= 0);
         Assert.Equal("Rounds Completed 0", Get<GUIText>(Find("rounds_completed")).text);
         ReturnAllGems();
         Host.Frame();
@@ -23,6 +21,8 @@ public class GuiTests : GameTest
         Assert.Equal("Rounds Completed 1", Get<GUIText>(Find("rounds_completed")).text);
         Host.Run(1);
         Assert.Equal(1, label.color.a, 3);
+        Host.Run(4.5f);
+        Assert.True(label.color.a <= 0);
     }
 
     [Fact]
@@ -59,8 +59,11 @@ public class GuiTests : GameTest
         Assert.True(sprite.color.a <= 0);
         Assert.True(tutorial.Object2.activeSelf && !tutorial.Object3.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("TutorialCompleted"));
-        Host.Run(4 * 5);
-        Assert.True(tutorial.Object7.activeSelf);
+        for (var i = 3; i <= 7; i++)
+        {
+            Host.Run(4);
+            Assert.True(((GameObject) typeof(tutorial_manager).GetField("Object" + i).GetValue(tutorial)).activeSelf);
+        }
         Assert.Equal(1, PlayerPrefs.GetInt("TutorialCompleted"));
         Host.Run(3.9f);
         Assert.Equal(0, Application.loadedLevel);

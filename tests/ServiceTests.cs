@@ -26,6 +26,7 @@ public class ServiceTests : GameTest
         Assert.True(opens > 0);
         var services = Find("services");
         services.SendMessage("OnApplicationPause", true);
+        Assert.Equal(opens, Upsight.appOpens);
         services.SendMessage("OnApplicationPause", false);
         Assert.Equal(opens + 1, Upsight.appOpens);
         Assert.Equal("YOUR_GAME_ID", Advertisement.gameId);
