@@ -24,7 +24,8 @@ public static class Levels
         if (level == 3) BuildGame();
     }
 
-    static GameObject MainCamera(Vector3 position)
+    /// <summary>The main camera with the level fade, loading 2 seconds after fadeOut.</summary>
+    public static GameObject MainCamera(Vector3 position)
     {
         var camera = Make("Main Camera", position);
         camera.tag = "MainCamera";

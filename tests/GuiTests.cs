@@ -41,10 +41,7 @@ public class GuiTests : GameTest
     [Fact]
     public void TutorialFadesItsFirstSpriteShowsEachStepSavesAndLoadsTheGame()
     {
-        var camera = Levels.Make("Main Camera", new Vector3(0, 0, 0));
-        camera.tag = "MainCamera";
-        camera.Add<Camera>();
-        camera.Add<load_level_fade>().loadLevelInSeconds = 1;
+        Get<load_level_fade>(Levels.MainCamera(new Vector3(0, 0, 0))).loadLevelInSeconds = 1;
         var tutorial = Levels.Make("tutorial", new Vector3(0, 0, 0)).Add<tutorial_manager>();
         tutorial.Object1 = Levels.Make("Object1", new Vector3(0, 0, 0));
         var sprite = tutorial.Object1.Add<SpriteRenderer>();

@@ -44,13 +44,10 @@ public class MenuTests : GameTest
     [Fact]
     public void DelayedFadeWaitsDelayFadeTimeFirstAndInstantLoadLoadsAtStart()
     {
-        var camera = Levels.Make("Main Camera", new Vector3(0, 0, 0));
-        camera.tag = "MainCamera";
-        camera.Add<Camera>();
-        var fade = camera.Add<load_level_fade>();
+        var camera = Levels.MainCamera(new Vector3(0, 0, 0));
+        var fade = Get<load_level_fade>(camera);
         fade.delayFadeOut = true;
         fade.delayFadeTime = 1;
-        fade.loadLevelInSeconds = 2;
         load_level_fade.levelToLoad = 2;
         Host.Run(2);
         camera.SendMessage("fadeOut");
