@@ -113,7 +113,7 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             Values.Clear();
-            File.Delete(FilePath);
+            if (File.Exists(FilePath)) File.Delete(FilePath);
         }
 
         public static void Save()
