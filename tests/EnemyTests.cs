@@ -48,6 +48,13 @@ public class EnemyTests : GameTest
         Host.Frame();
         Assert.True(npc.Dead);
         Assert.True(npc.DeadReplaceObject.activeSelf);
+        controller_player.PlayerDead = false;
+        var fallen = npc.transform.position;
+        player.transform.position = new Vector3(-3, 0, 0);
+        Host.Run(1);
+        Assert.True(npc.transform.position == fallen);
+        Touch(npc.gameObject, player);
+        Assert.False(controller_player.PlayerDead);
     }
 
     [Fact]
@@ -84,9 +91,6 @@ public class EnemyTests : GameTest
     List<int> Path(controller_npc npc)
     {
         player.transform.position = new Vector3(0, 0, -50);
-        var far = Levels.Make("far", new Vector3(100, 0, 100)).transform;
-        for (var i = 1; i <= 10; i++)
-            typeof(controller_npc).GetField("PathingTarget" + i).SetValue(npc, far);
         npc.PathingTarget1 = Levels.Make("p1", new Vector3(0, 0, 20)).transform;
         npc.PathingTarget2 = Levels.Make("p2", new Vector3(5, 0, 20)).transform;
         npc.PathingTarget3 = Levels.Make("p3", new Vector3(5, 0, 25)).transform;

@@ -115,8 +115,10 @@ public class controller_npc : MonoBehaviour
                 Dead = true;
             }
         }
+        // A dead enemy neither chases, attacks nor paths.
         if (Dead) {
             DeadReplaceObject.SetActive(true);
+            return;
         }
         // Coming closer than AgroDistance starts a chase; later checks may cancel it in the same
         // frame.
@@ -171,9 +173,9 @@ public class controller_npc : MonoBehaviour
                         }
                     }
                     // Arrival needs an exact position match; MoveTowards lands on the target
-                    // exactly once the step reaches it. Every target up to PathingTarget10 is read
-                    // each frame, so all ten must be assigned.
-                    if (transform.position == PathingTarget1.transform.position) {
+                    // exactly once the step reaches it. Only the first PathingPoints targets are
+                    // read, so the rest may stay unassigned.
+                    if (PathingPoints >= 1 && transform.position == PathingTarget1.transform.position) {
                         PathingReached = 1;
                         print(("Path Points Reached == " + PathingReached));
                     }
@@ -184,7 +186,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation2, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget2.transform.position) {
+                    if (PathingPoints >= 2 && transform.position == PathingTarget2.transform.position) {
                         PathingReached = 2;
                     }
                     if (PathingReached == 2) {
@@ -194,7 +196,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation3, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget3.transform.position) {
+                    if (PathingPoints >= 3 && transform.position == PathingTarget3.transform.position) {
                         PathingReached = 3;
                     }
                     if (PathingReached == 3) {
@@ -204,7 +206,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation4, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget4.transform.position) {
+                    if (PathingPoints >= 4 && transform.position == PathingTarget4.transform.position) {
                         PathingReached = 4;
                     }
                     if (PathingReached == 4) {
@@ -214,7 +216,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation5, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget5.transform.position) {
+                    if (PathingPoints >= 5 && transform.position == PathingTarget5.transform.position) {
                         PathingReached = 5;
                     }
                     if (PathingReached == 5) {
@@ -224,7 +226,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation6, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget6.transform.position) {
+                    if (PathingPoints >= 6 && transform.position == PathingTarget6.transform.position) {
                         PathingReached = 6;
                     }
                     if (PathingReached == 6) {
@@ -234,7 +236,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation7, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget7.transform.position) {
+                    if (PathingPoints >= 7 && transform.position == PathingTarget7.transform.position) {
                         PathingReached = 7;
                     }
                     if (PathingReached == 7) {
@@ -244,7 +246,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation8, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget8.transform.position) {
+                    if (PathingPoints >= 8 && transform.position == PathingTarget8.transform.position) {
                         PathingReached = 8;
                     }
                     if (PathingReached == 8) {
@@ -254,7 +256,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation9, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget9.transform.position) {
+                    if (PathingPoints >= 9 && transform.position == PathingTarget9.transform.position) {
                         PathingReached = 9;
                     }
                     if (PathingReached == 9) {
@@ -264,7 +266,7 @@ public class controller_npc : MonoBehaviour
                             transform.rotation = Quaternion.Slerp(transform.rotation, pathRotation10, (Time.deltaTime * 2));
                         }
                     }
-                    if (transform.position == PathingTarget10.transform.position) {
+                    if (PathingPoints >= 10 && transform.position == PathingTarget10.transform.position) {
                         PathingReached = 10;
                     }
                 }
@@ -285,11 +287,11 @@ public class controller_npc : MonoBehaviour
         }
     }
     /// <summary>
-    /// Only touching the player while the attack animation plays kills them.
+    /// Only touching the player while alive and the attack animation plays kills them.
     /// </summary>
     public virtual void OnCollisionEnter(Collision PlayerCollision) {
         if (PlayerCollision.gameObject.tag == "Player") {
-            if (AnimState.GetCurrentAnimatorStateInfo(0).IsName("Attack_1")) {
+            if (!Dead && AnimState.GetCurrentAnimatorStateInfo(0).IsName("Attack_1")) {
                 if (!controller_player.PlayerDead) {
                     controller_player.PlayerDead = true;
                 }
