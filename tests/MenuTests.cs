@@ -79,7 +79,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void MusicPlaysInLevelZeroLastsThroughLoadsAndASecondOneDropsItsComponent()
+    public void MusicPlaysInLevelZeroLastsThroughLoadsAndASecondOneIsDestroyed()
     {
         Level(0);
         Host.Frame();
@@ -89,9 +89,7 @@ public class MenuTests : GameTest
         Assert.Same(music, Find("Music"));
         Application.LoadLevel(0);
         Host.Frame();
-        var musics = GameObject.FindGameObjectsWithTag("Music");
-        Assert.Equal(2, musics.Length);
+        Assert.Equal(new[] { music }, GameObject.FindGameObjectsWithTag("Music"));
         Assert.NotNull(Get<dont_destroy>(music));
-        Assert.Null(Get<dont_destroy>(musics[1]));
     }
 }

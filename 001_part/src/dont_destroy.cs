@@ -16,9 +16,9 @@ public class dont_destroy : MonoBehaviour
         if (IsMusicObject && Application.loadedLevel == 0)
         	audio.Play();
         // When more than one "Music" tagged object exists after a load, this duplicate removes its
-        // component.
+        // whole object, and with it its music.
         if (IsMusicObject && Extensions.get_length(GameObject.FindGameObjectsWithTag("Music")) > 1)
-        	Destroy(this);
+        	Destroy(gameObject);
     }
 
     public virtual void Main()
