@@ -100,6 +100,6 @@ public class GuiTests : GameTest
         place.AnchorBottomRight = true;
         Screen.width = 1000;
         Host.Frame();
-        Assert.Equal(new Rect(400, -50, 0, 0), inset.pixelInset);
+        Assert.Equal(new Rect(900, -50, 0, 0), inset.pixelInset);
     }
 }

@@ -32,7 +32,7 @@ public class gui_texture_place_on_screen : MonoBehaviour
 
         if (AnchorBottomRight == true)
         {
-            int PositionAtPixel = Screen.width / 2 - XPixelOffset;
+            int PositionAtPixel = Screen.width - XPixelOffset;
             var HorizontalPosition = guiTexture.pixelInset;
             HorizontalPosition.x = PositionAtPixel;
             guiTexture.pixelInset = HorizontalPosition;
