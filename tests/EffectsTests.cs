@@ -75,16 +75,22 @@ public class EffectsTests : GameTest
     }
 
     [Fact]
-    public void MenuRotationsTurnAboutXAndTheSpeedSwingsInTwoSecondPhases()
+    public void MenuRotationsAndTheMarkerTurnByDegreesPerSecondAndTheSpeedSwingsInTwoSecondPhases()
     {
         var spin = Levels.Make("spin", new Vector3(0, 0, 0)).Add<rotate>();
+        spin.RotateSpeed = 60;
+        var marker = Levels.Make("marker", new Vector3(0, 0, 0)).Add<marker_behavior>();
+        marker.RotateSpeed = 60;
         var still = Levels.Make("still", new Vector3(0, 0, 0)).Add<rotate>();
         still.RotateLeft = true;
         var swing = Levels.Make("swing", new Vector3(0, 0, 0)).Add<polish_menu_rotation>();
         swing.Phase1StartInXSeconds = 1;
         Host.Run(1);
-        var turned = 60 * (1 / 60f + 0.5f) * System.Math.PI / 180;
-        Assert.True(Vector3.Distance(spin.transform.rotation * Vector3.forward, new Vector3(0, -(float) System.Math.Sin(turned), (float) System.Math.Cos(turned))) < 0.01f);
+        var turned = 30 * System.Math.PI / 180;
+        Assert.True(Vector3.Distance(spin.transform.rotation * Vector3.forward, new Vector3(0, -(float) System.Math.Sin(turned), (float) System.Math.Cos(turned))) < 0.001f);
+        Assert.True(Vector3.Distance(marker.transform.rotation * Vector3.right, new Vector3((float) System.Math.Cos(turned), (float) System.Math.Sin(turned), 0)) < 0.001f);
+        // A quarter of the speed, which falls by RotationScale each frame: 0.25 * (1 - 0.01k) / 60 degrees in frame k.
+        Assert.Equal(System.Math.Sin(0.25 * 41.7 / 60 * System.Math.PI / 180), -(swing.transform.rotation * Vector3.forward).y, 5);
         Assert.True(Vector3.Distance(still.transform.rotation * Vector3.forward, Vector3.forward) < 0.001f);
         Host.Run(2.5f);
         var low = swing.RotateSpeed;

@@ -26,9 +26,9 @@ public class marker_behavior : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         if(RotateRight == true)
-            transform.Rotate(Vector3.forward * (Time.deltaTime + (RotateSpeed * 0.5f)));
+            transform.Rotate(Vector3.forward * (Time.deltaTime * (RotateSpeed * 0.5f)));
         if(RotateLeft == true)
-            transform.Rotate(Vector3.back * (Time.deltaTime + (RotateSpeed * 0.5f)));
+            transform.Rotate(Vector3.back * (Time.deltaTime * (RotateSpeed * 0.5f)));
 
 
 

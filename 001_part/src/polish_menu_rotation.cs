@@ -30,7 +30,7 @@ public class polish_menu_rotation : MonoBehaviour
         else
             RotateSpeed -= RotationScale;
 
-        transform.Rotate(Vector3.right * (Time.deltaTime + (RotateSpeed * 0.25f)));
+        transform.Rotate(Vector3.right * (Time.deltaTime * (RotateSpeed * 0.25f)));
     }
 
     IEnumerator RotatePhase1()

@@ -12,8 +12,8 @@ public class rotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         if(RotateRight == true)
-            transform.Rotate(Vector3.right * (Time.deltaTime + (RotateSpeed * 0.5f)));
+            transform.Rotate(Vector3.right * (Time.deltaTime * (RotateSpeed * 0.5f)));
         if(RotateLeft == true)
-            transform.Rotate(Vector3.left * (Time.deltaTime + (RotateSpeed * 0.5f)));
+            transform.Rotate(Vector3.left * (Time.deltaTime * (RotateSpeed * 0.5f)));
     }
 }
