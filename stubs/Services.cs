@@ -68,6 +68,9 @@ namespace UnityEngine.Advertisements
             isInitialized = true;
         }
 
+        /// <summary>Ready once initialized: the stand-in has no ads to load.</summary>
+        public static bool isReady() => isInitialized;
+
         public static void Show()
         {
             if (isInitialized) adsShown++;

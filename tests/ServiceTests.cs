@@ -33,4 +33,13 @@ public class ServiceTests : GameTest
         Assert.False(Advertisement.testMode);
         Assert.Equal(1, Advertisement.adsShown);
     }
+
+    [Fact]
+    public void TheAdWaitsUntilUnityAdsIsReadyWhicheverStartsFirst()
+    {
+        Levels.Make("ad", new Vector3(0, 0, 0)).Add<unity_ads_call_ad>();
+        Levels.Make("ads", new Vector3(0, 0, 0)).Add<unity_ads_init>();
+        Host.Run(0.1f);
+        Assert.Equal(1, Advertisement.adsShown);
+    }
 }

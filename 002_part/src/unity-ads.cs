@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -5,8 +6,10 @@ using UnityEngine.Advertisements;
 
 public class unity_ads_call_ad: MonoBehaviour {
 
-	void Start () {
-        // Relies on Initialize running first; Unity does not order Start calls across objects.
+	IEnumerator Start () {
+        // Waits for Initialize and a loaded ad; Unity does not order Start calls across objects.
+        while (!Advertisement.isReady())
+            yield return null;
         Advertisement.Show(); // display ad
 	}
 
