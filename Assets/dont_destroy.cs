@@ -1,7 +1,5 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class dont_destroy : MonoBehaviour
@@ -17,7 +15,7 @@ public class dont_destroy : MonoBehaviour
         	audio.Play();
         // When more than one "Music" tagged object exists after a load, this duplicate removes its
         // whole object, and with it its music.
-        if (IsMusicObject && Extensions.get_length(GameObject.FindGameObjectsWithTag("Music")) > 1)
+        if (IsMusicObject && GameObject.FindGameObjectsWithTag("Music").Length > 1)
         	Destroy(gameObject);
     }
 

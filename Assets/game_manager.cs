@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class game_manager : MonoBehaviour
@@ -83,7 +82,7 @@ public class game_manager : MonoBehaviour
         PickupsComplete = true;
         PickupsCollected = 0;
         RoundNumber++;
-        print(RuntimeServices.op_Addition("RoundNumber == ", RoundNumber));
+        print("RoundNumber == " + RoundNumber);
         // For one second, gems in level 3 and the round label read this flag to reset themselves.
         // Clearing it earlier could leave some readers unreset.
         ResetPickupSpawners = true;

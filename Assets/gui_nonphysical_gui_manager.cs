@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -32,7 +31,7 @@ public class gui_nonphysical_gui_manager : MonoBehaviour
 
     public virtual void Update()
     {
-        guiText.text = RuntimeServices.op_Addition("Round ", game_manager.RoundNumber.ToString());
+        guiText.text = "Round " + game_manager.RoundNumber.ToString();
         // Checks material alpha, not guiText.color, and only clears FadingIn.
         if (guiText.material.color.a > 0.999f && FadingIn)
         	FadingIn = false;

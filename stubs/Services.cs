@@ -1,6 +1,6 @@
-// Stand-in for the platform services and script runtimes: Social and its local user (the sign-in
-// and leaderboard service), Unity Ads' Advertisement, the Upsight plug-in, UnityScript.Lang and
-// Boo.Lang.Runtime. Kept on this machine: each records the calls made, readable back.
+// Stand-in for the platform services: Social and its local user (the sign-in and leaderboard
+// service), Unity Ads' Advertisement and the Upsight plug-in. Kept on this machine: each records the
+// calls made, readable back.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -101,22 +101,5 @@ public static class Upsight
         initTokens.Clear();
         appOpens = 0;
         contentRequests.Clear();
-    }
-}
-
-namespace UnityScript.Lang
-{
-    public static class Extensions
-    {
-        public static int get_length(Array array) => array.Length;
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        /// <summary>The two joined as text.</summary>
-        public static string op_Addition(object left, object right) => string.Concat(left, right);
     }
 }
