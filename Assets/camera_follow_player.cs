@@ -65,7 +65,7 @@ public class camera_follow_player : MonoBehaviour
         // Reset is checked first so a GUI reset request starts its coroutine before any level
         // request is applied.
         if (GUIZoomLevelReset) {
-            StartCoroutine_Auto(GoZoomLevelReset());
+            StartCoroutine(GoZoomLevelReset());
         }
         if (GUIZoomLevel3) {
             GoZoomLevel3();
@@ -79,7 +79,7 @@ public class camera_follow_player : MonoBehaviour
         // Key release cycles 1 to 2 to 3, then resets back to 1.
         if (Input.GetKeyUp(ZoomButton)) {
             if (ZoomLevel3) {
-                StartCoroutine_Auto(GoZoomLevelReset());
+                StartCoroutine(GoZoomLevelReset());
             } else {
                 if (ZoomLevel2) {
                     GoZoomLevel3();
@@ -94,7 +94,7 @@ public class camera_follow_player : MonoBehaviour
         // turns.
         if (Input.GetAxis("Mouse ScrollWheel") != 0) {
             if (ZoomLevel3) {
-                StartCoroutine_Auto(GoZoomLevelReset());
+                StartCoroutine(GoZoomLevelReset());
             } else {
                 if (ZoomLevel2) {
                     GoZoomLevel3();

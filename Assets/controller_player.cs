@@ -65,7 +65,7 @@ public class controller_player : MonoBehaviour
             // SoundPlaying stops a second footstep loop from starting while one is already
             // running.
             if (!SoundPlaying) {
-                StartCoroutine_Auto(WalkingPlaySoundPhase1());
+                StartCoroutine(WalkingPlaySoundPhase1());
             }
         }
     }
@@ -92,7 +92,7 @@ public class controller_player : MonoBehaviour
         }
         yield return new WaitForSeconds(0.35000000f);
         if (Walking) {
-            StartCoroutine_Auto(WalkingPlaySoundPhase2());
+            StartCoroutine(WalkingPlaySoundPhase2());
         } else {
             // The flag is cleared only once walking has stopped, which lets a later walk start the
             // loop again.
@@ -112,7 +112,7 @@ public class controller_player : MonoBehaviour
         }
     }
     public virtual void WalkingPlaySoundPhaseLoopBreak() {
-        StartCoroutine_Auto(WalkingPlaySoundPhase1());
+        StartCoroutine(WalkingPlaySoundPhase1());
     }
     public new virtual void Main() {}
     static controller_player() {

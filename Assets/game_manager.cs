@@ -54,7 +54,7 @@ public class game_manager : MonoBehaviour
         // PickupsComplete is set inside RoundStart before any yield, so this launches a single
         // coroutine per full set.
         if (PickupsCollected == 4 && (!PickupsComplete))
-        	StartCoroutine_Auto(RoundStart());
+        	StartCoroutine(RoundStart());
         // A pickup that has been reparented back under its spawner means the spawner must be
         // visible again for the next round.
         if (PickupObject1.transform.parent == SpawnerObject1.transform)
@@ -86,7 +86,7 @@ public class game_manager : MonoBehaviour
         // For one second, gems in level 3 and the round label read this flag to reset themselves.
         // Clearing it earlier could leave some readers unreset.
         ResetPickupSpawners = true;
-        StartCoroutine_Auto(ParticleReset());
+        StartCoroutine(ParticleReset());
         yield return new WaitForSeconds(1);
         ResetPickupSpawners = false;
         PickupsComplete = false;

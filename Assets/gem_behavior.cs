@@ -64,7 +64,7 @@ public class gem_behavior : MonoBehaviour
         // ResetInit stays true for Reset's one second, so each gem resets once per round start
         // while the flag is up.
         if (game_manager.ResetPickupSpawners && (!ResetInit) && Application.loadedLevel == 3)
-        	StartCoroutine_Auto(Reset());
+        	StartCoroutine(Reset());
     }
 
     public virtual IEnumerator OnCollisionEnter(Collision ItemCollision)

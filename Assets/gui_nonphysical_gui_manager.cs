@@ -68,7 +68,7 @@ public class gui_nonphysical_gui_manager : MonoBehaviour
         // NewRoundStarting stays true at least one second, longer than the manager's one second
         // flag window, so the label restarts once per round.
         if (game_manager.ResetPickupSpawners && (!NewRoundStarting))
-        	StartCoroutine_Auto(NewRound());
+        	StartCoroutine(NewRound());
     }
 
     public virtual void BeginFadeOut()

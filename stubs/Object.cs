@@ -135,7 +135,6 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-        public void StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.Invoke(this, methodName, time, repeatRate);
 
