@@ -5,9 +5,9 @@ using UnityEngine;
 public class ScoreDraw : MonoBehaviour
 {
     public ScoreDraw() {}
-    public new virtual void Update() {
+    public virtual void Update() {
         // Shows one less than the round number, so round 1 reads as zero rounds completed.
         guiText.text = ("Rounds Completed " + (game_manager.RoundNumber - 1));
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

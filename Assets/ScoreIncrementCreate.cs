@@ -12,8 +12,8 @@ public class ScoreIncrementCreate : MonoBehaviour
     /// Adds once, when this component first starts, so every spawned instance raises the shared
     /// score.
     /// </summary>
-    public new virtual void Start() {
+    public virtual void Start() {
         ScoreInit.score += ScoreAmount;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

@@ -11,8 +11,8 @@ public class ScoreIncrementDestroy : MonoBehaviour
     /// <summary>
     /// Adds when this object is destroyed, including when its scene unloads.
     /// </summary>
-    public new virtual void OnDestroy() {
+    public virtual void OnDestroy() {
         ScoreInit.score += ScoreAmount;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

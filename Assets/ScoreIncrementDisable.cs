@@ -11,8 +11,8 @@ public class ScoreIncrementDisable : MonoBehaviour
     /// <summary>
     /// Runs on every disable, so an object toggled off repeatedly adds the amount each time.
     /// </summary>
-    public new virtual void OnDisable() {
+    public virtual void OnDisable() {
         ScoreInit.score += ScoreAmount;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

@@ -12,10 +12,10 @@ public class ScoreInit : MonoBehaviour
     /// Overwrites the shared score on start; any increment that ran earlier in the same frame is
     /// lost.
     /// </summary>
-    public new virtual void Start() {
+    public virtual void Start() {
         score = SetScore;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
     static ScoreInit() {
         score = 0;
     }

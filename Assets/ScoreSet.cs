@@ -8,9 +8,9 @@ public class ScoreSet : MonoBehaviour
     public ScoreSet() {
         SetScore = 1;
     }
-    public new virtual void Start() {
+    public virtual void Start() {
         // Replaces the shared score outright rather than adding to it.
         ScoreInit.score = SetScore;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

@@ -5,9 +5,9 @@ using UnityEngine;
 public class TimeDraw : MonoBehaviour
 {
     public TimeDraw() {}
-    public new virtual void Update() {
+    public virtual void Update() {
         // Reads the shared counter every frame, so changes from any script appear at once.
         guiText.text = TimeInit.timing.ToString();
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

@@ -12,17 +12,17 @@ public class TimeIncrementTimer : MonoBehaviour
         IncrementAmount = 1;
         LimitHigh = 60;
     }
-    public new virtual void Start() {
+    public virtual void Start() {
         // The timer field is both the first delay and the repeat period; zero or less makes Unity
         // call Increment only once.
         base.InvokeRepeating("Increment", timer, timer);
     }
-    public new virtual void Increment() {
+    public virtual void Increment() {
         // Both bounds are exclusive: with LimitLow 0 and LimitHigh 60, a timing of 0 never moves
         // and counting stops once it reaches 60 or more.
         if (TimeInit.timing > LimitLow) if (TimeInit.timing < LimitHigh) {
             TimeInit.timing += IncrementAmount;
         }
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

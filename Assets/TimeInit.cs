@@ -11,10 +11,10 @@ public class TimeInit : MonoBehaviour
     /// <summary>
     /// Overwrites the shared counter on start, discarding any earlier change.
     /// </summary>
-    public new virtual void Start() {
+    public virtual void Start() {
         timing = SetTiming;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
     static TimeInit() {
         timing = 0;
     }

@@ -8,9 +8,9 @@ public class TimeSet : MonoBehaviour
     public TimeSet() {
         SetTiming = 1;
     }
-    public new virtual void Start() {
+    public virtual void Start() {
         // Replaces the shared counter outright rather than adding to it.
         TimeInit.timing = SetTiming;
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

@@ -45,12 +45,12 @@ public class camera_follow_player : MonoBehaviour
         XDifferential = 20;
         ZDifferential = 20;
     }
-    public new virtual void Start() {
+    public virtual void Start() {
         StartingCameraHeight = CameraHeight;
         StartingXDifferential = XDifferential;
         StartingZDifferential = ZDifferential;
     }
-    public new virtual void Update() {
+    public virtual void Update() {
         // Height and the x and z offsets are reapplied every frame, so the camera tracks the
         // player at the current zoom.
         var cameraPosition = transform.position;
@@ -186,5 +186,5 @@ public class camera_follow_player : MonoBehaviour
         yield return new WaitForSeconds(0.10000000f);
         GoZoomLevel1();
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

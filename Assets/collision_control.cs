@@ -10,6 +10,6 @@ public class collision_control : MonoBehaviour
     public GameObject ControlObject;
     public float YPosition;
     public collision_control() {}
-    public new virtual void Start() {}
-    public new virtual void Main() {}
+    public virtual void Start() {}
+    public virtual void Main() {}
 }

@@ -49,7 +49,7 @@ public class controller_npc : MonoBehaviour
     /// Random.Range with int arguments excludes the upper bound, so the pick is 1 or 2, giving idle
     /// or walk.
     /// </summary>
-    public new virtual void Start() {
+    public virtual void Start() {
         if (UseRandomStartState) {
             RandomStartState = UnityEngine.Random.Range(1, 3);
         }
@@ -69,7 +69,7 @@ public class controller_npc : MonoBehaviour
         StartingWalkSpeed = WalkSpeed;
         StartingWalkAnimSpeed = WalkAnimSpeed;
     }
-    public new virtual void Update() {
+    public virtual void Update() {
         // Distance is measured once per frame before any movement, so every check below uses the
         // same value.
         var playerDistance = Vector3.Distance(PlayerTransform.position, transform.position);
@@ -297,5 +297,5 @@ public class controller_npc : MonoBehaviour
             }
         }
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
 }

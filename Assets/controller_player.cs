@@ -22,7 +22,7 @@ public class controller_player : MonoBehaviour
         WalkSpeed = 10;
         RotationSpeed = 10;
     }
-    public new virtual void Update() {
+    public virtual void Update() {
         if (!PlayerDead) {
             // WalkSpeed is a distance per frame, not scaled by deltaTime, so speed depends on
             // frame rate; height stays put, so only x and z move.
@@ -69,10 +69,10 @@ public class controller_player : MonoBehaviour
             }
         }
     }
-    public new virtual void OnCollisionStay() {
+    public virtual void OnCollisionStay() {
         Grounded = true;
     }
-    public new virtual void OnCollisionExit() {
+    public virtual void OnCollisionExit() {
         Grounded = false;
     }
     public virtual void Dead() {
@@ -114,7 +114,7 @@ public class controller_player : MonoBehaviour
     public virtual void WalkingPlaySoundPhaseLoopBreak() {
         StartCoroutine(WalkingPlaySoundPhase1());
     }
-    public new virtual void Main() {}
+    public virtual void Main() {}
     static controller_player() {
         Walking = false;
         PlayerDead = false;
