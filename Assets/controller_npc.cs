@@ -77,7 +77,7 @@ public class controller_npc : MonoBehaviour
             if (Agro) {
                 // Beyond attack range the walk animation is forced, unless an attack is already
                 // playing, so the attack is not cut short.
-                if (!((playerDistance <= AgroStopDistance))) {
+                if (!(playerDistance <= AgroStopDistance)) {
                     if (!AnimState.GetCurrentAnimatorStateInfo(0).IsName("Attack_1")) {
                         Walk = true;
                         AnimState.Play("Walk");
@@ -88,7 +88,7 @@ public class controller_npc : MonoBehaviour
         if (!Dead) {
             if (Agro) {
                 // Inside attack range this restarts the attack animation on every frame.
-                if (!((playerDistance > AgroStopDistance))) {
+                if (!(playerDistance > AgroStopDistance)) {
                     Walk = true;
                     AnimState.Play("Attack_1");
                 }
@@ -121,14 +121,14 @@ public class controller_npc : MonoBehaviour
         }
         // Coming closer than AgroDistance starts a chase; later checks may cancel it in the same
         // frame.
-        if (!((playerDistance >= AgroDistance))) {
+        if (!(playerDistance >= AgroDistance)) {
             Agro = true;
             Walk = true;
         }
         // Both chasing and pathing use RunSpeed; WalkSpeed is not used for movement.
         var runStep = (RunSpeed * Time.deltaTime);
         if (Agro) {
-            if (!((playerDistance <= AgroStopDistance))) {
+            if (!(playerDistance <= AgroStopDistance)) {
                 transform.LookAt(PlayerTransform);
                 // The enemy stops moving once within AgroStopDistance, but keeps facing the player
                 // only while outside it.
@@ -136,7 +136,7 @@ public class controller_npc : MonoBehaviour
             }
         }
         // Leaving ChaseStopDistance ends the chase unless zone agro holds it.
-        if (!((playerDistance <= ChaseStopDistance))) {
+        if (!(playerDistance <= ChaseStopDistance)) {
             if (!ZoneAgro) {
                 Agro = false;
                 Walk = false;
@@ -151,7 +151,7 @@ public class controller_npc : MonoBehaviour
             Walk = true;
         }
         // Starts the attack only when it is not already playing, unlike the earlier branch.
-        if (!((playerDistance > AgroStopDistance))) {
+        if (!(playerDistance > AgroStopDistance)) {
             if (Agro) {
                 if (!AnimState.GetCurrentAnimatorStateInfo(0).IsName("Attack_1")) {
                     AnimState.Play("Attack_1");
@@ -176,7 +176,7 @@ public class controller_npc : MonoBehaviour
                     // read, so the rest may stay unassigned.
                     if (PathingPoints >= 1 && transform.position == PathingTarget1.transform.position) {
                         PathingReached = 1;
-                        print(("Path Points Reached == " + PathingReached));
+                        print("Path Points Reached == " + PathingReached);
                     }
                     if (PathingReached == 1) {
                         if (PathingPoints > PathingReached) {
