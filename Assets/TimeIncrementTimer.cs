@@ -15,7 +15,7 @@ public class TimeIncrementTimer : MonoBehaviour
     public virtual void Start() {
         // The timer field is both the first delay and the repeat period; zero or less makes Unity
         // call Increment only once.
-        base.InvokeRepeating("Increment", timer, timer);
+        InvokeRepeating("Increment", timer, timer);
     }
     public virtual void Increment() {
         // Both bounds are exclusive: with LimitLow 0 and LimitHigh 60, a timing of 0 never moves

@@ -183,7 +183,7 @@ public class camera_follow_player : MonoBehaviour
         GUIZoomLevel1 = false;
         GUIZoomLevel2 = false;
         GUIZoomLevel3 = false;
-        yield return new WaitForSeconds(0.10000000f);
+        yield return new WaitForSeconds(0.1f);
         GoZoomLevel1();
     }
     public virtual void Main() {}

@@ -32,15 +32,13 @@ public class controller_player : MonoBehaviour
             if (!(transform.position.x == MarkerTarget.position.x)) {
                 var targetRotation = Quaternion.LookRotation(MarkerTarget.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, (Time.deltaTime * RotationSpeed));
-                var clearedX = 0;
                 var rotationWithoutX = transform.rotation;
                 // Zeroing the quaternion's x and z parts, without renormalising, removes tilt so
                 // the player only turns about the vertical axis.
-                rotationWithoutX.x = clearedX;
+                rotationWithoutX.x = 0;
                 transform.rotation = rotationWithoutX;
-                var clearedZ = 0;
                 var rotationWithoutZ = transform.rotation;
-                rotationWithoutZ.z = clearedZ;
+                rotationWithoutZ.z = 0;
                 transform.rotation = rotationWithoutZ;
             }
             if (!(transform.position.x == MarkerTarget.position.x)) {
@@ -90,7 +88,7 @@ public class controller_player : MonoBehaviour
             audio.volume = UnityEngine.Random.Range(0.15f, 0.5f);
             audio.Play();
         }
-        yield return new WaitForSeconds(0.35000000f);
+        yield return new WaitForSeconds(0.35f);
         if (Walking) {
             StartCoroutine(WalkingPlaySoundPhase2());
         } else {
@@ -104,7 +102,7 @@ public class controller_player : MonoBehaviour
             audio.volume = UnityEngine.Random.Range(0.15f, 0.5f);
             audio.Play();
         }
-        yield return new WaitForSeconds(0.35000000f);
+        yield return new WaitForSeconds(0.35f);
         if (Walking) {
             WalkingPlaySoundPhaseLoopBreak();
         } else {

@@ -58,7 +58,7 @@ public class gem_behavior : MonoBehaviour
         {
         	// A returned gem rises toward height 10 above its target at 1 unit per frame. Its
         	// collider is turned off, so it cannot trigger again.
-        	transform.position = Vector3.MoveTowards(transform.position, new Vector3(PickupReturnedLocation.position.x, 10, PickupReturnedLocation.position.z), (float) 1);
+        	transform.position = Vector3.MoveTowards(transform.position, new Vector3(PickupReturnedLocation.position.x, 10, PickupReturnedLocation.position.z), 1f);
         	collider.enabled = false;
         }
         // ResetInit stays true for Reset's one second, so each gem resets once per round start

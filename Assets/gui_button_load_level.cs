@@ -8,9 +8,8 @@ public class gui_button_load_level : MonoBehaviour
 
     public virtual void Start()
     {
-        BoxCollider target = null;
         // Adds the collider at runtime, because the OnMouse events need a collider to fire.
-        target = (BoxCollider) gameObject.AddComponent(typeof(BoxCollider));
+        gameObject.AddComponent(typeof(BoxCollider));
     }
 
     public virtual void OnMouseUp()

@@ -54,7 +54,6 @@ public class marker_behavior : MonoBehaviour {
             // If the ray misses the plane, the previous TargetPosition is kept.
             if(playerPlane.Raycast(ray, out hitdist))
             {
-                var targetPoint = ray.GetPoint(hitdist);
                 TargetPosition = ray.GetPoint(hitdist);
             }
             transform.position = Vector3.Lerp(transform.position, TargetPosition, Time.deltaTime * TargetSpeed);            
