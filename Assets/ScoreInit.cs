@@ -7,7 +7,6 @@ public class ScoreInit : MonoBehaviour
     [NonSerialized]
     public static int score;
     public int SetScore;
-    public ScoreInit() {}
     /// <summary>
     /// Overwrites the shared score on start; any increment that ran earlier in the same frame is
     /// lost.

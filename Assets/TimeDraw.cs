@@ -4,7 +4,6 @@ using UnityEngine;
 [Serializable]
 public class TimeDraw : MonoBehaviour
 {
-    public TimeDraw() {}
     public virtual void Update() {
         // Reads the shared counter every frame, so changes from any script appear at once.
         guiText.text = TimeInit.timing.ToString();

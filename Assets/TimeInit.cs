@@ -7,7 +7,6 @@ public class TimeInit : MonoBehaviour
     [NonSerialized]
     public static int timing;
     public int SetTiming;
-    public TimeInit() {}
     /// <summary>
     /// Overwrites the shared counter on start, discarding any earlier change.
     /// </summary>

@@ -9,7 +9,6 @@ public class collision_control : MonoBehaviour
 {
     public GameObject ControlObject;
     public float YPosition;
-    public collision_control() {}
     public virtual void Start() {}
     public virtual void Main() {}
 }
