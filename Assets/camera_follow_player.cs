@@ -55,12 +55,8 @@ public class camera_follow_player : MonoBehaviour
         // player at the current zoom.
         var cameraPosition = transform.position;
         cameraPosition.y = CameraHeight;
-        transform.position = cameraPosition;
-        cameraPosition = transform.position;
-        cameraPosition.x = (PlayerObject.transform.position.x + XDifferential);
-        transform.position = cameraPosition;
-        cameraPosition = transform.position;
-        cameraPosition.z = (PlayerObject.transform.position.z - ZDifferential);
+        cameraPosition.x = PlayerObject.transform.position.x + XDifferential;
+        cameraPosition.z = PlayerObject.transform.position.z - ZDifferential;
         transform.position = cameraPosition;
         // Reset is checked first so a GUI reset request starts its coroutine before any level
         // request is applied.

@@ -53,16 +53,14 @@ public class gui_nonphysical_gui_manager : MonoBehaviour
         // 0 to 1.
         if (guiText.color.a < 1 && (!FadeOut))
         {
-        	float newAlpha = guiText.color.a + FadeSpeed;
         	Color fadedColor = guiText.color;
-        	fadedColor.a = newAlpha;
+        	fadedColor.a += FadeSpeed;
         	guiText.color = fadedColor;
         }
         if (FadeOut)
         {
-        	float newAlpha = guiText.color.a - FadeSpeed;
         	Color fadedColor = guiText.color;
-        	fadedColor.a = newAlpha;
+        	fadedColor.a -= FadeSpeed;
         	guiText.color = fadedColor;
         }
         // NewRoundStarting stays true at least one second, longer than the manager's one second
